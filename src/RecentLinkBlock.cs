@@ -75,7 +75,7 @@ namespace Artech.TemplateEngine {
 			const string cpAcHis05 = "PPEXE_AcHis05";
 			const string cpAcHis06 = "PPEXE_AcHis06";
 			
-			bool bBackLink = (Global.AttributeValue(Node, "backLink") != "Enabled");
+			bool bBackLink = (Global.AttributeValue(Node, "backLink") == "Enabled");
 			bool bBackLinkReset = (Global.AttributeValue(Node, "backLinkReset").ToLower() == "true");
 			bool bBackLinkView = (Global.AttributeValue(Node, "backLinkView").ToLower() == "true");
 

@@ -78,10 +78,10 @@ namespace Artech.TemplateEngine.Tests {
 		[Fact]
 		public void RecentLinkBlockResetsAsTheNodeAndObjectTypeSay() {
 			Assert.Contains("\tIf .NOT. null(&Self)\r\n", Render("RecentLinkBlock", ("Node", Node("type=\"Popup\"")), ("ObjType", Global.ObjType.Procedure)));
-			Assert.Equal(string.Format(BackLinkCalls, "S", "N") + "\t// Reset BackLink.\r\n\tcall(PPEXE_AcHis04 ,&PgmName ,&Self)\r\n",
+			Assert.Equal(string.Format(BackLinkCalls, "N", "N") + "\t// Reset BackLink.\r\n\tcall(PPEXE_AcHis04 ,&PgmName ,&Self)\r\n",
 				Render("RecentLinkBlock", ("Node", Node("backLinkReset=\"true\"")), ("ObjType", Global.ObjType.Procedure)));
 			Assert.Equal(string.Format(BackLinkCalls, "S", "N"),
-				Render("RecentLinkBlock", ("Node", Node("backLinkReset=\"false\"")), ("ObjType", Global.ObjType.Procedure)));
+				Render("RecentLinkBlock", ("Node", Node("backLink=\"Enabled\" backLinkReset=\"false\"")), ("ObjType", Global.ObjType.Procedure)));
 		}
 
 		[Fact]
