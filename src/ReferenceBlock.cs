@@ -5,8 +5,6 @@ using Artech.Helper;
 using Artech.Template.Base;
 
 
-using Artech.Architecture.Common.Objects;
-using Artech.Udm.Framework;
 using PuntoExe.Patterns.PXTools.Helper;
 using Artech.Packages.Patterns.Objects;
 
@@ -69,14 +67,12 @@ namespace Artech.TemplateEngine {
 
 		public virtual void RenderCode(TextWriter writer) {
 			if (GlobalConfigGeneral.Config.Template("GenerateInstanceReference").ToLower() == "true") {
-				string sDate = System.DateTime.Now.ToString();
-				string sInstance = ((KBObject)PatternInstance != null ? ((Entity)PatternInstance).Name : "");
 				Write(writer, "	");
 				Write(writer, "/*\r\n		Instance....: ");
-				Write(writer, sInstance);
+				Write(writer, PatternInstance != null ? PatternInstance.Name : "");
 				Write(writer, "\r\n		");
 				Write(writer, "Generated on: ");
-				Write(writer, sDate);
+				Write(writer, DateTime.Now.ToString());
 				Write(writer, "\r\n		");
 				Write(writer, "Pattern.....: PX Parameter Request\r\n		By..........: PXTools (Northwind Advisors)\r\n		Reference...: www.northwind.example\r\n	*/\r\n");
 			}
