@@ -80,7 +80,7 @@ namespace Artech.TemplateEngine {
 			bool bBackLinkView = (Global.AttributeValue(Node, "backLinkView").ToLower() == "true");
 
 			bool bViewReset = false; 
-			if (!(ObjType != Global.ObjType.Transaction && ObjType != Global.ObjType.Panel && Global.AttributeValue(Node, "type") != "Popup")) {
+			if (ObjType == Global.ObjType.Transaction || ObjType == Global.ObjType.Panel || Global.AttributeValue(Node, "type") == "Popup") {
 				bViewReset = true;
 				bBackLinkReset = true;
 				bBackLink = false;
