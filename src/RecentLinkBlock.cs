@@ -98,20 +98,20 @@ namespace Artech.TemplateEngine {
 			if (bBackLinkReset) {
 				Write(writer, "	");
 				Write(writer, "// Reset BackLink.\r\n");
-				int iIndex = 1;
+				int iIndent = 1;
 				if (bViewReset) {
 					Write(writer, "	");
 					Write(writer, "If .NOT. null(");
 					Write(writer, Variables.ObjectVar("Self"));
 					Write(writer, ")\r\n");
-					iIndex++;
+					iIndent++;
 				}
-				Write(writer, TextFunctions.Indent("call(" + cpAcHis04 + " ,&PgmName ," + Variables.ObjectVar("Self") + ")", iIndex));
+				Write(writer, TextFunctions.Indent("call(" + cpAcHis04 + " ,&PgmName ," + Variables.ObjectVar("Self") + ")", iIndent));
 				Write(writer, "\r\n");
 				if (bViewReset) {
 					Write(writer, "	");
 					Write(writer, "EndIf\r\n");
-					iIndex++;
+					iIndent++;
 				}
 			}
 		}
